@@ -1012,8 +1012,8 @@ public class carrier_control : MonoBehaviour
     
     
     /// <summary>
-    /// Tests only the target selected by carrier_collision_check_scan. Nothing in this file
-    /// advances that index, so only the slot 0 check ever runs. A hit means this ship's bow point,
+    /// Tests only the target selected by carrier_collision_check_scan, which steps 0 to 6 and
+    /// back. A hit means this ship's bow point,
     /// 70 ahead, lies within 8 units of the other ship's centreline.
     /// </summary>
     void carrier_collision_check()
@@ -1203,7 +1203,7 @@ public class carrier_control : MonoBehaviour
 
         // Shoreline check. The point 60 ahead is mapped to terrain coordinates using the fixed
         // world offsets 2117 and 1455. Terrain higher than 51 counts as a grounding. This repeats
-        // every frame it holds, because collision_send_ena is not checked here.
+        // every scan it holds, because collision_send_ena is not checked here.
         if ((carrier_collision_check_scan == 6) && (my_carrier_id != 10) )
         {
             bonus_stage_game_collision = 0;
@@ -1240,6 +1240,10 @@ public class carrier_control : MonoBehaviour
                 
             }
         }
+
+        carrier_collision_check_scan++;
+        if (carrier_collision_check_scan > 6)
+            carrier_collision_check_scan = 0;
     }
     
 }

@@ -1910,13 +1910,13 @@ public class ship_navigate : MonoBehaviour {
 			float map_x = transform.position.x*2f;
 			float map_z = transform.position.z*2f;
 
-			// The radar uses doubled world coordinates for this ship but plain coordinates for the
-			// enemy, both divided by rader_screen_gain and offset to the radar centre.
+			// The radar uses doubled world coordinates for both ships, divided by rader_screen_gain
+			// and offset to the radar centre.
 			if (bonus_stage_game<9) {
 				ui_map_myship.rectTransform.localPosition = new Vector2(map_x / rader_screen_gain + rader_screen_zero_x, map_z / rader_screen_gain + rader_screen_zero_y);
 				ui_map_myship.rectTransform.localRotation = Quaternion.Euler (0, 0, -transform.eulerAngles.y);
-				map_x = g_enemy_battleship.transform.position.x;
-				map_z = g_enemy_battleship.transform.position.z;
+				map_x = g_enemy_battleship.transform.position.x*2f;
+				map_z = g_enemy_battleship.transform.position.z*2f;
 				ui_map_enemyship.rectTransform.localPosition = new Vector2(map_x / rader_screen_gain + rader_screen_zero_x, map_z / rader_screen_gain + rader_screen_zero_y);
 				ui_map_enemyship.rectTransform.localRotation = Quaternion.Euler (0, 0, -g_enemy_battleship.transform.eulerAngles.y);
 			} else {
@@ -2225,7 +2225,7 @@ public class ship_navigate : MonoBehaviour {
 			} else {
 				number_big_damage = number_big_damage+1;
 			}
-			if (carrier_hp_copy4 <= 4f) {
+			if (carrier_hp_copy4 <= 0f) {
 				number_sunk = number_sunk+1;
 				carrier_hp_copy4 = 0;
 			} else if (carrier_hp_copy4 > 85f) {
@@ -2233,7 +2233,7 @@ public class ship_navigate : MonoBehaviour {
 			} else {
 				number_big_damage = number_big_damage+1;
 			}
-			if (carrier_hp_copy5 <= 5f) {
+			if (carrier_hp_copy5 <= 0f) {
 				number_sunk = number_sunk+1;
 				carrier_hp_copy5 = 0;
 			} else if (carrier_hp_copy5 > 85f) {
