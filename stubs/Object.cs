@@ -35,6 +35,12 @@ namespace UnityEngine {
 			}
 		}
 
+		// Every enabled component of type T on an active object, in the order the objects were made.
+		public static T[] FindObjectsOfType<T> () where T : Object {
+			return GameObject.scene.Where (g => g.activeInHierarchy).SelectMany (g => g.components).OfType<T> ()
+				.Where (c => !(c is Behaviour b) || b.enabled).ToArray ();
+		}
+
 		public static void DontDestroyOnLoad (Object target) {
 			GameObject kept = target is Component c ? c.gameObject : (GameObject)target;
 			kept.transform.root.gameObject.kept = true;
