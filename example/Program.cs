@@ -74,7 +74,7 @@ public static class Program {
 			return string.Empty;
 		case "run":
 			int frames = (int)Math.Round (float.Parse (words[1], CultureInfo.InvariantCulture) / FRAME);
-			for (int i = 0; i < frames && !Host.quit; i++) {
+			for (int i = 0; i < frames; i++) {
 				Host.PlayFrame (FRAME);
 			}
 			return string.Empty;
