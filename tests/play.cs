@@ -41,6 +41,12 @@ static class play {
 		fresh (seed, settings.Select (s => "set " + s).Concat (new[] { "load battle", "run 0.1" }).ToArray ());
 	}
 
+	// A shell as a turret fires it: the turret's shell prefab, from a point, flying toward another.
+	public static void shell (Vector3 from, Vector3 toward) {
+		GameObject prefab = find<houtou_control> ("houtou").prefab_enemy_houdan;
+		Object.Instantiate (prefab, from, Quaternion.LookRotation (toward - from));
+	}
+
 	public static T field<T> (object component, string name) {
 		return (T)component.GetType ().GetField (name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue (component);
 	}
