@@ -964,7 +964,8 @@ public class ship_navigate : MonoBehaviour {
 		//*******  Common Utility Information
 		text_dark_color = Color.blue;
 		text_white_color = Color.white;
-		if (game_manager.gamegod_ads_privilege2 == 72) {
+		// Cleared by the player's ship, which starts after the enemy's, once both have read it.
+		if ((myship_identify == 1) && (game_manager.gamegod_ads_privilege2 == 72)) {
 			game_manager.gamegod_ads_privilege2 = 0;
 		}
 
