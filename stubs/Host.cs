@@ -36,7 +36,7 @@ namespace UnityEngine {
 		public static void PlayFrame (float step) {
 			in_frame = true;
 			Time.deltaTime = step;
-			Time.time += step;
+			Time.clock += step;
 			List<Action> queued = next_frame;
 			next_frame = new List<Action> ();
 			queued.ForEach (action => action ());
@@ -123,8 +123,11 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
+		// The clock is kept in double so long runs do not drift, as Unity keeps it.
+		internal static double clock;
+
 		public static float deltaTime { get; internal set; }
-		public static float time { get; internal set; }
+		public static float time { get { return (float)clock; } }
 	}
 
 	public static class Random {
