@@ -96,8 +96,8 @@ public static class Program {
 	}
 
 	// What the screen shows: each active, enabled Text that holds words, each Slider's value, and
-	// the enabled Images by name (with their sprite where it has one), leaving out what is parked
-	// off the canvas.
+	// the enabled Images by name (with their sprite and their place where they have one), leaving
+	// out what is parked off the canvas.
 	public static string screen () {
 		List<string> lines = new List<string> { "--- screen at " + Time.time.ToString ("F1") + " s" };
 		List<string> images = new List<string> ();
@@ -117,7 +117,9 @@ public static class Program {
 			}
 			Image image = g.GetComponent<Image> ();
 			if (image != null && image.enabled) {
-				images.Add (image.sprite == null ? g.name : g.name + "[" + image.sprite.name + "]");
+				Vector3 at = t.localPosition;
+				string place = at.x == 0f && at.y == 0f ? string.Empty : "@" + at.x.ToString ("F0") + "," + at.y.ToString ("F0");
+				images.Add (g.name + (image.sprite == null ? string.Empty : "[" + image.sprite.name + "]") + place);
 			}
 		}
 		lines.Add ("images: " + string.Join (", ", images));

@@ -54,7 +54,6 @@ public static class scenes {
 		new GameObject ("island").AddComponent<island_control> ();
 		new GameObject ("myyamato_fire_target_null");
 		new GameObject ("enemy_houdan_trace").transform.position = new Vector3 (0f, -10000f, 0f);
-		new GameObject ("map_marker").AddComponent<my_panel_control> ();
 
 		ui<Image> ("sprite_top_yamato", "sprite_top_real_yamato", "sprite_tate_line", "sprite_yoko_line", "sprite_yoko_line2",
 			"sprite_enemy_arrow", "sprite_fire_status", "steering_reading", "vertical_bar", "fire_range_reading",
@@ -72,6 +71,7 @@ public static class scenes {
 		ui<Text> ("Text_myship_position", "Text_myship_status", "Text_enemyship_status", "text_myship_sunk", "text_enemyship_sunk",
 			"Text_joystick_raw", "opp_ship_view", "your_ship_view", "view_control_stick");
 		ui<Image> ("sight_control").AddComponent<Joystick> ();
+		ui<Image> ("map_marker").AddComponent<my_panel_control> ();
 
 		if (bonus) {
 			build_bonus_stage ();
@@ -120,9 +120,14 @@ public static class scenes {
 
 		for (int i = 0; i < 6; i++) {
 			ui<Slider> ("Slider_carrier_" + i);
-			ui<Image> ("sprite_top_carrier_" + i);
 		}
-		ui<Image> ("sprite_top_yamato1", "sprite_top_yamato2", "sprite_top_yamato3");
+		// The scope's marks: six carriers, or two carriers and four battleships in the second stage.
+		ui<Image> ("sprite_top_carrier_0", "sprite_top_carrier_1");
+		if (game_manager.gamegod_bonus_stage < 25) {
+			ui<Image> ("sprite_top_carrier_2", "sprite_top_carrier_3", "sprite_top_carrier_4", "sprite_top_carrier_5");
+		} else {
+			ui<Image> ("sprite_top_yamato1", "sprite_top_yamato2", "sprite_top_yamato3");
+		}
 		ui<Text> ("Text_watch_sky", "Text_enemy_carrier_HP");
 		GameObject panel = ui<Image> ("Panel_bonus_stage_result");
 		foreach (string name in new[] { "text_bonus_result_title", "text_bonus_result_detail", "text_bonus_result_history" }) {
