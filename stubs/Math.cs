@@ -22,7 +22,6 @@ namespace UnityEngine {
 		public static Vector3 one { get { return new Vector3 (1f, 1f, 1f); } }
 		public static Vector3 forward { get { return new Vector3 (0f, 0f, 1f); } }
 		public static Vector3 right { get { return new Vector3 (1f, 0f, 0f); } }
-		public static Vector3 up { get { return new Vector3 (0f, 1f, 0f); } }
 
 		public float magnitude { get { return (float)Math.Sqrt (x * x + y * y + z * z); } }
 
@@ -31,15 +30,12 @@ namespace UnityEngine {
 
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator - (Vector3 a) { return new Vector3 (-a.x, -a.y, -a.z); }
 		public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator * (float d, Vector3 a) { return a * d; }
 		public static Vector3 operator / (Vector3 a, float d) { return new Vector3 (a.x / d, a.y / d, a.z / d); }
 
 		internal Numerics.Vector3 numerics { get { return new Numerics.Vector3 (x, y, z); } }
 		internal static Vector3 from (Numerics.Vector3 v) { return new Vector3 (v.X, v.Y, v.Z); }
-
-		public override string ToString () { return "(" + x.ToString ("F2") + ", " + y.ToString ("F2") + ", " + z.ToString ("F2") + ")"; }
 	}
 
 	public struct Quaternion {

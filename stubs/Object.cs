@@ -42,14 +42,13 @@ namespace UnityEngine {
 		}
 
 		public static void DontDestroyOnLoad (Object target) {
-			GameObject kept = target is Component c ? c.gameObject : (GameObject)target;
-			kept.transform.root.gameObject.kept = true;
+			((GameObject)target).transform.root.gameObject.kept = true;
 		}
 
 		// Copies a GameObject with its children and components, names it "<name>(Clone)" and
 		// places it at the root of the scene.
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {
-			GameObject source = original is Component c ? c.gameObject : (GameObject)original;
+			GameObject source = (GameObject)original;
 			Dictionary<object, object> copies = new Dictionary<object, object> ();
 			GameObject clone = GameObject.copy_tree (source, copies);
 			clone.name = source.name + "(Clone)";
@@ -61,7 +60,7 @@ namespace UnityEngine {
 				}
 			}
 			clone.wake_tree ();
-			return original is Component o ? clone.GetComponents<Component> ().First (k => k.GetType () == o.GetType ()) : clone;
+			return clone;
 		}
 
 		// Public fields, and the stand-in's own, carry over; references into the copied tree
@@ -99,8 +98,6 @@ namespace UnityEngine {
 		}
 
 		public Transform transform { get { return own_transform; } }
-		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return active_self; } }
 		public bool activeInHierarchy { get { return active_self && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive (bool value) {

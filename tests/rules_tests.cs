@@ -232,14 +232,14 @@ public class rules_tests {
 		ship_navigate me = play.ship ("myyamato");
 		carrier_control rammer = play.find<carrier_control> ("enemy_carrier_2");
 		rammer.transform.position = me.transform.position + me.transform.right * 72f;
-		rammer.transform.rotation = Quaternion.LookRotation (-me.transform.right);
+		rammer.transform.rotation = Quaternion.LookRotation (me.transform.right * -1f);
 		carrier_control grounded = play.find<carrier_control> ("enemy_carrier_4");
 		grounded.transform.position = new Vector3 (-250f, 0f, 150f);
 		grounded.transform.rotation = Quaternion.identity;
 		carrier_control struck = play.find<carrier_control> ("enemy_carrier_6");
 		carrier_control striker = play.find<carrier_control> ("enemy_carrier_5");
 		striker.transform.position = struck.transform.position + struck.transform.right * 72f;
-		striker.transform.rotation = Quaternion.LookRotation (-struck.transform.right);
+		striker.transform.rotation = Quaternion.LookRotation (struck.transform.right * -1f);
 		play.run ("run 0.5");
 		Assert.True (me.ship_HP < 50f);
 		Assert.True (rammer.damage_speed_ratio < 1f);
