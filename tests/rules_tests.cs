@@ -226,8 +226,9 @@ public class rules_tests {
 	}
 
 	[Fact]
-	public void the_three_mended_slips () {
-		// carrier_control steps its collision scan through every ship and the player, and the shore.
+	public void the_three_mended_slips_and_carriers_slowing_for_each_other () {
+		// carrier_control steps its collision scan through every ship and the player, and the shore;
+		// a ship close ahead slows a carrier down.
 		play.battle (1, "gamegod_this_battle_houdan 90", "gamegod_bonus_stage 10");
 		ship_navigate me = play.ship ("myyamato");
 		carrier_control rammer = play.find<carrier_control> ("enemy_carrier_2");
@@ -245,6 +246,7 @@ public class rules_tests {
 		Assert.True (rammer.damage_speed_ratio < 1f);
 		Assert.True (grounded.carrier_HP < 100f);
 		Assert.True (striker.damage_speed_ratio < 1f);
+		Assert.True (striker.speed_control_factor < 1f);
 		Assert.True (struck.carrier_HP < 100f);
 
 		// The radar plots the enemy from doubled world coordinates, as it does the player.
