@@ -80,12 +80,9 @@ namespace UnityEngine {
 			if (in_frame) {
 				return;
 			}
-			foreach ((Object target, float due) in doomed.ToList ()) {
-				if (due <= Time.time + 1e-4f) {
-					doomed.Remove ((target, due));
-					remove (target);
-				}
-			}
+			List<(Object target, float due)> now = doomed.Where (d => d.due <= Time.time + 1e-4f).ToList ();
+			doomed.RemoveAll (d => d.due <= Time.time + 1e-4f || d.target.destroyed);
+			now.ForEach (d => remove (d.target));
 			if (pending_level != null) {
 				string level = pending_level;
 				pending_level = null;
