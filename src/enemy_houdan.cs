@@ -239,11 +239,12 @@ public class enemy_houdan : MonoBehaviour {
 			if(game_manager.gamegod_bonus_stage<25){
 				// Terrain height is sampled in normalised coordinates offset by 2117 and 1455 and
 				// lowered by 50; once the shell is below it, the terrain hit is flagged and
-				// further flight stops.
+				// further flight stops: the path starts again from where the shell is, with no speed.
 				float height_=Terrain.activeTerrain.terrainData.GetInterpolatedHeight((transform.position.x+2117)/Terrain.activeTerrain.terrainData.size.x ,(transform.position.z+1455)/Terrain.activeTerrain.terrainData.size.z )-50;
 				if(height_>transform.position.y){
 					bonus_hit_terrain=1;
 					houdan_initial_speed=0;
+					original_position=transform.position+new Vector3(0,houdan_grabity_down_length,0);
 				}
 			}
 
@@ -516,7 +517,9 @@ public class enemy_houdan : MonoBehaviour {
 
 
 					}else if(bonus_hit==1){
-						// Carrier damage ignores flight time and defence bonuses.
+						// Carrier damage ignores flight time and defence bonuses. The miss is
+						// measured to the carrier hit, which is now the target.
+						error_distance=Vector3.Distance(transform.position,g_fire_target.transform.position);
 						if(Vector3.Distance(transform.position,g_fire_target.transform.position)<22){
 							delta_HP=120.0f * Random.value;
 							hit_carrier_control.carrier_HP-=delta_HP;
@@ -548,10 +551,10 @@ public class enemy_houdan : MonoBehaviour {
 					
 					_gamemaster_class.Houdan_data_push(myship_identify,20,0,delta_HP,error_distance,initial_fire_distance,distance_x,distance_z);
 				}
-				if(myship_identify==0 && bonus_battleship_houdan==0){
+				if(myship_identify==0 && bonus_battleship_houdan==0 && enemy_houdan_trace_active==1){
 
-					// The trace is detached and parked at y -10000, below the -9000 test, so the
-					// next enemy shell can take it.
+					// The shell holding the trace detaches it and parks it at y -10000, below the
+					// -9000 test, so the next enemy shell can take it.
 					g_enemy_houdan_trace.transform.parent=null;
 					g_enemy_houdan_trace.transform.position=new Vector3(0,-10000,0);
 				}
