@@ -1013,7 +1013,7 @@ public class ship_navigate : MonoBehaviour {
 						HP_damage = 10;
 					}
 				} else { 
-					HP_damage = HP_damage - 0.1f*(ship_prior_HP+ship_HP);
+					HP_damage = HP_damage - 0.1f*(ship_prior_HP-ship_HP);
 					if( HP_damage < -10){
 						HP_damage = -10;
 					}
@@ -1025,7 +1025,7 @@ public class ship_navigate : MonoBehaviour {
 						HP_damage = 10;
 					}
 				} else { 
-					HP_damage = HP_damage - 0.1f*(ship_prior_HP+ship_HP);
+					HP_damage = HP_damage - 0.1f*(ship_prior_HP-ship_HP);
 					if( HP_damage < -10){
 						HP_damage = -10;
 					}
@@ -1533,7 +1533,8 @@ public class ship_navigate : MonoBehaviour {
 									level2_steering_target_angle_core = 170f;
 								}
 							} else if (Vector3.Distance (g_my_battleship.transform.position, transform.position) >
-						(1800 * houdan_initial_speed_factor)) {
+						(1800 * houdan_initial_speed_factor) && Vector3.Distance (g_my_battleship.transform.position, transform.position) <=
+						(1900 * houdan_initial_speed_factor)) {
 								level2_fight_mode_option = 2;
 								level2_steering_time = 5f;
 							
@@ -2445,16 +2446,16 @@ public class ship_navigate : MonoBehaviour {
 
 					ui_text_bonus_result_history.text = "HISTORY of Bonus Stage Battle: \n\n   TOTAL  BATTLE NUMBER = " + bonus_level_sum.ToString () + "  , TOTAL  BATTLE WIN NUMBER = " + bonus_level_win_sum.ToString () +
 					"\n\n   LEVEL1 BATTLE NUMBER = " + game_manager.gamegod_bonus_level1_number.ToString () + "  , LEVEL1 BATTLE WIN NUMBER = " + game_manager.gamegod_bonus_level1_win_number.ToString () +
-					"\n   LEVEL2 BATTLE NUMBER = " + game_manager.gamegod_bonus_level2_number.ToString () + "  , LEVEL1 BATTLE WIN NUMBER = " + game_manager.gamegod_bonus_level2_win_number.ToString () +
-					"\n   LEVEL3 BATTLE NUMBER = " + game_manager.gamegod_bonus_level3_number.ToString () + "  , LEVEL1 BATTLE WIN NUMBER = " + game_manager.gamegod_bonus_level3_win_number.ToString ();
+					"\n   LEVEL2 BATTLE NUMBER = " + game_manager.gamegod_bonus_level2_number.ToString () + "  , LEVEL2 BATTLE WIN NUMBER = " + game_manager.gamegod_bonus_level2_win_number.ToString () +
+					"\n   LEVEL3 BATTLE NUMBER = " + game_manager.gamegod_bonus_level3_number.ToString () + "  , LEVEL3 BATTLE WIN NUMBER = " + game_manager.gamegod_bonus_level3_win_number.ToString ();
 				} else if (game_manager.gamegod_bonus_stage > 25) {
 					ui_text_bonus_result_detail.text = battle_result_text + str_disp2 + "\n\n   YOUR BATTLESHIP HIT POINT = " + ship_HP.ToString ("F0") + "\n   ENEMY CARRIER : SUNK = " + number_sunk.ToString () + "  : BIG DAMAGE = " + number_big_damage.ToString () +
 					"  : NO DAMAGE = " + number_no_damage.ToString () + "\n   YOUR BONUS SHELLS FROM THIS BATTLE =  " + game_manager.gamegod_this_battle_bonus_houdan.ToString ();
 
 					ui_text_bonus_result_history.text = "HISTORY of Bonus Stage Battle: \n\n   TOTAL  BATTLE2 NUMBER = " + bonus2_level_sum.ToString () + "  , TOTAL  BATTLE WIN NUMBER = " + bonus2_level_win_sum.ToString () +
 					"\n\n   LEVEL1 BATTLE2 NUMBER = " + game_manager.gamegod_bonus2_level1_number.ToString () + "  , LEVEL1 BATTLE2 WIN NUMBER = " + game_manager.gamegod_bonus2_level1_win_number.ToString () +
-					"\n   LEVEL2 BATTLE2 NUMBER = " + game_manager.gamegod_bonus2_level2_number.ToString () + "  , LEVEL1 BATTLE2 WIN NUMBER = " + game_manager.gamegod_bonus2_level2_win_number.ToString () +
-					"\n   LEVEL3 BATTLE2 NUMBER = " + game_manager.gamegod_bonus2_level3_number.ToString () + "  , LEVEL1 BATTLE2 WIN NUMBER = " + game_manager.gamegod_bonus2_level3_win_number.ToString ();
+					"\n   LEVEL2 BATTLE2 NUMBER = " + game_manager.gamegod_bonus2_level2_number.ToString () + "  , LEVEL2 BATTLE2 WIN NUMBER = " + game_manager.gamegod_bonus2_level2_win_number.ToString () +
+					"\n   LEVEL3 BATTLE2 NUMBER = " + game_manager.gamegod_bonus2_level3_number.ToString () + "  , LEVEL3 BATTLE2 WIN NUMBER = " + game_manager.gamegod_bonus2_level3_win_number.ToString ();
 				}
 			} else {
 				if (ship_HP <= 0){
