@@ -779,14 +779,15 @@ public class carrier_control : MonoBehaviour
 
         }
 
-        // After an empty deck, the stock refills to 24 once 120 s have passed.
-        // plane_not_takeoff_timer is never reset, so every later empty spell refills at once.
+        // After an empty deck, the stock refills to 24 once 120 s have passed, and the timer
+        // starts again for the next empty spell.
         if (attack_plane_num <= 0)
         {
             plane_not_takeoff_timer += Time.deltaTime;
             if (plane_not_takeoff_timer > 120.0f)
             {
                 attack_plane_num = 24;
+                plane_not_takeoff_timer = 0.0f;
             }
         }
         

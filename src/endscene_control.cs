@@ -127,8 +127,8 @@ public class endscene_control : MonoBehaviour
         ui_text_your_data3.text = "Fires            = " + game_manager.gamegod_fire_num.ToString() + " \n" +
                                     "Hits             = " + game_manager.gamegod_hit_num.ToString() + " \n" +
                                     "Critical Hits    = " + game_manager.gamegod_critical_num.ToString() + " \n" +
-                                    "Hit Rate(%)      = " + (100f * game_manager.gamegod_hit_num / game_manager.gamegod_fire_num).ToString("F1") + " \n" +
-                                    "Critical Rate(%) = " + (100f * game_manager.gamegod_critical_num / game_manager.gamegod_fire_num).ToString("F1") + " \n" +
+                                    "Hit Rate(%)      = " + (game_manager.gamegod_fire_num == 0 ? 0f : 100f * game_manager.gamegod_hit_num / game_manager.gamegod_fire_num).ToString("F1") + " \n" +
+                                    "Critical Rate(%) = " + (game_manager.gamegod_fire_num == 0 ? 0f : 100f * game_manager.gamegod_critical_num / game_manager.gamegod_fire_num).ToString("F1") + " \n" +
                                     "Battle Point    =  " + my_battle_point.ToString() + "\n" +
                                     "your battleship =  " + game_manager.gamegod_myship_select.ToString();
 
