@@ -172,8 +172,9 @@ public class enemy_houdan : MonoBehaviour {
 
 		one_shot_enable=1;
 		one_shot_enable2=1;
-		// The path is always recomputed from the spawn position and forward direction, so changing
-		// the transform elsewhere has no lasting effect.
+		// The path is always recomputed from the spawn position (after a terrain hit, the point the
+		// shell stopped at) and forward direction, so changing the transform elsewhere has no
+		// lasting effect.
 		original_position=transform.position;
 		original_forward=transform.forward;
 
