@@ -521,7 +521,7 @@ public class enemy_houdan : MonoBehaviour {
 						// Carrier damage ignores flight time and defence bonuses. The miss is
 						// measured to the carrier hit, which is now the target.
 						error_distance=Vector3.Distance(transform.position,g_fire_target.transform.position);
-						if(Vector3.Distance(transform.position,g_fire_target.transform.position)<22){
+						if(error_distance<22){
 							delta_HP=120.0f * Random.value;
 							hit_carrier_control.carrier_HP-=delta_HP;
 						}else{
