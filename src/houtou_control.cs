@@ -78,8 +78,8 @@ public class houtou_control : MonoBehaviour {
 			// my_yamato_battleship
 			g_fire_target = GameObject.Find ("myyamato_fire_target_null");
 			enemy_ship_speed = 0f;
-            front_houtou_houdan_num = 5;
-            rear_houtou_houdan_num = 5;
+            front_houtou_houdan_num = MY_HOUDAN_NUMBER_PER_CANON;
+            rear_houtou_houdan_num = MY_HOUDAN_NUMBER_PER_CANON;
         }
 		sngt = g_parent_battleship.GetComponent<ship_navigate> ();
 		triple_gun_error_factor = 1f;
@@ -133,7 +133,7 @@ public class houtou_control : MonoBehaviour {
 			if(myship == 1){
 				// Replaces the turret cover with the Iowa model and moves the turret to fixed
 				// local spots for that hull.
-				g_iowa_houtou_cover = (GameObject)Instantiate(prefab_iowa_houtou_cover,this.transform.position + new Vector3(0,0,0),this.transform.rotation);
+				g_iowa_houtou_cover = (GameObject)Instantiate(prefab_iowa_houtou_cover,this.transform.position,this.transform.rotation);
 				g_iowa_houtou_cover.transform.parent = this.transform;
 				Destroy(g_yamato_houtou_cover);
 				if(rear_identify == 0){
@@ -314,7 +314,7 @@ public class houtou_control : MonoBehaviour {
 							// エバオレションの角度を仰角になるように。
 							g_canon.transform.localEulerAngles = new Vector3(-1f * upper_angle_degree,g_canon.transform.localEulerAngles.y,g_canon.transform.localEulerAngles.z);
 							// 主方向を向かせた直後に射撃
-							GameObject firing_object = (GameObject)Instantiate(prefab_fire_particle,g_canon.transform.position + new Vector3(0,0,0) + g_canon.transform.forward*9.2f,g_canon.transform.rotation);
+							GameObject firing_object = (GameObject)Instantiate(prefab_fire_particle,g_canon.transform.position + g_canon.transform.forward*9.2f,g_canon.transform.rotation);
 							Instantiate(prefab_enemy_houdan, firing_object.transform.position , firing_object.transform.rotation);
 							// A salvo takes 3 shells in total, one already deducted plus 2 here.
 							// With fewer than 3 left, only a single shell is fired.
@@ -413,7 +413,7 @@ public class houtou_control : MonoBehaviour {
 						// エバオレションの角度を仰角になるように。
 						g_canon.transform.localEulerAngles = new Vector3(-1f * upper_angle_degree,g_canon.transform.localEulerAngles.y,g_canon.transform.localEulerAngles.z);
 						// 主方向を向かせた直後に射撃
-						GameObject firing_object = (GameObject)Instantiate(prefab_fire_particle,g_canon.transform.position + new Vector3(0,0,0) + g_canon.transform.forward*9.2f,g_canon.transform.rotation);
+						GameObject firing_object = (GameObject)Instantiate(prefab_fire_particle,g_canon.transform.position + g_canon.transform.forward*9.2f,g_canon.transform.rotation);
 						Instantiate(prefab_enemy_houdan, firing_object.transform.position , firing_object.transform.rotation);
 						if(triple_shot == 1 && rear_houtou_houdan_num >= 3){
 							rear_houtou_houdan_num -= 2;
