@@ -241,8 +241,8 @@ public class enemy_houdan : MonoBehaviour {
 				// Terrain height is sampled in normalised coordinates offset by 2117 and 1455 and
 				// lowered by 50; once the shell is below it, the terrain hit is flagged and
 				// further flight stops: the path starts again from where the shell is, with no speed.
-				float height_=Terrain.activeTerrain.terrainData.GetInterpolatedHeight((transform.position.x+2117)/Terrain.activeTerrain.terrainData.size.x ,(transform.position.z+1455)/Terrain.activeTerrain.terrainData.size.z )-50;
-				if(height_>transform.position.y){
+				float terrain_height=Terrain.activeTerrain.terrainData.GetInterpolatedHeight((transform.position.x+2117)/Terrain.activeTerrain.terrainData.size.x ,(transform.position.z+1455)/Terrain.activeTerrain.terrainData.size.z )-50;
+				if(terrain_height>transform.position.y){
 					bonus_hit_terrain=1;
 					houdan_initial_speed=0;
 					original_position=transform.position+new Vector3(0,houdan_grabity_down_length,0);

@@ -162,9 +162,9 @@ public class game_manager : MonoBehaviour {
 			DontDestroyOnLoad(gameObject);  
 			gamegod_doubledOBJ=true;
 			gamegod_startmode=1;//1:first start,2:reload start
-			string a=Application.systemLanguage.ToString();
+			string system_language=Application.systemLanguage.ToString();
 			// Language 1 is Japanese; every other system language maps to 0.
-			if(a=="Japanese"){
+			if(system_language=="Japanese"){
 				gamegod_systemlanguage=1;
 			}else{
 				gamegod_systemlanguage=0;

@@ -2107,12 +2107,12 @@ public class ship_navigate : MonoBehaviour {
 			zero_HP_timer = 0;
 			if ((bonus_stage_game > 9) && (bonus_stage_game < 15)) {
 				bonus_stage_game_collision = 0;
-				float bonus2_x = (transform.position + (transform.forward * 60f)).x;
-				float bonus2_z = (transform.position + (transform.forward * 60f)).z;
+				float probe_x = (transform.position + (transform.forward * 60f)).x;
+				float probe_z = (transform.position + (transform.forward * 60f)).z;
 				// Probes the terrain 60 units ahead of the bow; 2117 and 1455 shift world x and z
 				// into terrain space. Ground more than 1 unit above 50 counts as running aground.
-				float bonus_detect_result = Terrain.activeTerrain.terrainData.GetInterpolatedHeight((bonus2_x + 2117f) / Terrain.activeTerrain.terrainData.size.x, (bonus2_z + 1455f) / Terrain.activeTerrain.terrainData.size.z) - 50f;
-				if (bonus_detect_result > 1f) {
+				float land_height = Terrain.activeTerrain.terrainData.GetInterpolatedHeight((probe_x + 2117f) / Terrain.activeTerrain.terrainData.size.x, (probe_z + 1455f) / Terrain.activeTerrain.terrainData.size.z) - 50f;
+				if (land_height > 1f) {
 					bonus_stage_game_collision = 1;
 				}
 			}
