@@ -113,8 +113,8 @@ public class endscene_control : MonoBehaviour
                                     "BWSDL         : " + game_manager.gamegod_game_num.ToString() + "/" + game_manager.gamegod_win_num.ToString() + "/" + game_manager.gamegod_kowin_num.ToString() + "/" + game_manager.gamegod_draw_num.ToString() + "/" + game_manager.gamegod_lose_num.ToString() + " \n" +
                                     "Total Battles = " + game_manager.gamegod_game_num.ToString() + " \n" +
                                     "Win Point     = " + game_manager.gamegod_win_point.ToString() + " \n" +
-                                    "Avg.Win Point = " + ((float)game_manager.gamegod_win_point / (float)game_manager.gamegod_game_num).ToString("F1") + " \n" +
-                                    "Avg.Level     = " + (1f + (float)game_manager.gamegod_accumlated_my_level / (float)game_manager.gamegod_game_num).ToString("F2");
+                                    "Avg.Win Point = " + ((float)game_manager.gamegod_win_point / game_manager.gamegod_game_num).ToString("F1") + " \n" +
+                                    "Avg.Level     = " + (1f + (float)game_manager.gamegod_accumlated_my_level / game_manager.gamegod_game_num).ToString("F2");
 
         ui_text_your_data2.text = "Wins         = " + game_manager.gamegod_win_num.ToString() + " \n" +
                                     "Wins on Sink = " + game_manager.gamegod_kowin_num.ToString() + " \n" +

@@ -1296,7 +1296,6 @@ public class ship_navigate : MonoBehaviour {
 			}
 
 			//** check ship control joystick input
-			vertical = 0;
 			vertical = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxisRaw("Vertical");
 			if (vertical > 0.3f) {
 				up_canon = 1;
@@ -1758,10 +1757,8 @@ public class ship_navigate : MonoBehaviour {
 
 		//** JoyStick for myship
 		if ((myship_identify == 1 ) && (ship_HP > 0) ){
-			float horizontal_angle = 0;
-			float vertical_speed = 0;
-			horizontal_angle = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxisRaw("Horizontal2");
-			vertical_speed = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxisRaw("Vertical2");
+			float horizontal_angle = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxisRaw("Horizontal2");
+			float vertical_speed = UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.GetAxisRaw("Vertical2");
 			// The player's rudder is an integrator: holding the stick moves it at 0.2 per second
 			// times the steering factor, clamped to plus or minus 1; turn rate is 3 degrees per
 			// second times the rudder value.
