@@ -1208,9 +1208,9 @@ public class carrier_control : MonoBehaviour
         if ((carrier_collision_check_scan == 6) && (my_carrier_id != 10) )
         {
             bonus_stage_game_collision = 0;
-            float target_x = (transform.position + transform.forward * 60.0f).x;
-            float target_z = (transform.position + transform.forward * 60.0f).z;
-            float land_height = Terrain.activeTerrain.terrainData.GetInterpolatedHeight((target_x + 2117.0f) / Terrain.activeTerrain.terrainData.size.x, (target_z + 1455.0f) / Terrain.activeTerrain.terrainData.size.z) - 50.0f;
+            float probe_x = (transform.position + transform.forward * 60.0f).x;
+            float probe_z = (transform.position + transform.forward * 60.0f).z;
+            float land_height = Terrain.activeTerrain.terrainData.GetInterpolatedHeight((probe_x + 2117.0f) / Terrain.activeTerrain.terrainData.size.x, (probe_z + 1455.0f) / Terrain.activeTerrain.terrainData.size.z) - 50.0f;
             if (land_height > 1.0f)
             {
                     bonus_stage_game_collision = 1;
